@@ -59,16 +59,16 @@ public class MyLog {
 		if(!enableDebug){
 			return;
 		}
-		if  (levelFiltArr[0]) {
+		if  (levelFiltArr[LevelNormal]) {
 			Debug.Log(mes);
 		}
 
 		
 		
 		
-		while(0>=mesLisArr.Count){mesLisArr.Add(new List<string>(MaxSave));}
-		if (saveLogMes[0]) {
-			var lis = mesLisArr[0];
+		while(LevelNormal>=mesLisArr.Count){mesLisArr.Add(new List<string>(MaxSave));}
+		if (saveLogMes[LevelNormal]) {
+			var lis = mesLisArr[LevelNormal];
 			if (lis.Count >= MaxSave) {
 				lis.RemoveAt(0);
 			}
@@ -79,13 +79,13 @@ public class MyLog {
 		if (!enableDebug) {
 			return;
 		}
-		if (levelFiltArr[0]) {
+		if (levelFiltArr[LevelNormal]) {
 			Debug.Log(mes);
 		}
 
-		while(0>=mesLisArr.Count){mesLisArr.Add(new List<string>(MaxSave));}
-		if (saveLogMes[0]) {
-			var lis = mesLisArr[0];
+		while(LevelNormal>=mesLisArr.Count){mesLisArr.Add(new List<string>(MaxSave));}
+		if (saveLogMes[LevelNormal]) {
+			var lis = mesLisArr[LevelNormal];
 			if (lis.Count >= MaxSave) {
 				lis.RemoveAt(0);
 			}
@@ -102,13 +102,13 @@ public class MyLog {
 		if(!enableDebug){
 			return;
 		}
-		if  (levelFiltArr[1]) {
+		if  (levelFiltArr[LevelWarning]) {
 			Debug.LogWarning(mes);
 		}
 			
-		while(1>=mesLisArr.Count){mesLisArr.Add(new List<string>(MaxSave));}
-		if (saveLogMes[1]) {
-			var lis = mesLisArr[1];
+		while(LevelWarning>=mesLisArr.Count){mesLisArr.Add(new List<string>(MaxSave));}
+		if (saveLogMes[LevelWarning]) {
+			var lis = mesLisArr[LevelWarning];
 			if (lis.Count >= MaxSave) {
 				lis.RemoveAt(0);
 			}
@@ -120,14 +120,14 @@ public class MyLog {
 		if(!enableDebug){
 			return;
 		}
-		if  (levelFiltArr[2]) {
+		if  (levelFiltArr[LevelError]) {
 			Debug.LogError(mes);
 		}
 			
 
-		while (2 >= mesLisArr.Count) { mesLisArr.Add(new List<string>(MaxSave)); }
-		if (saveLogMes[2]) {
-			var lis = mesLisArr[2];
+		while (LevelError >= mesLisArr.Count) { mesLisArr.Add(new List<string>(MaxSave)); }
+		if (saveLogMes[LevelError]) {
+			var lis = mesLisArr[LevelError];
 			if (lis.Count >= MaxSave) {
 				lis.RemoveAt(0);
 			}
